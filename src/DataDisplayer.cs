@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Each child Text is filled according to its object name. Names other than Days, Survivors and
+/// Defence are lowercased and used as resource keys.
+/// </summary>
+public class DataDisplayer : MonoBehaviour
+{
+	public void Start()
+	{
+		UpdateData();
+	}
+
+	public void UpdateData()
+	{
+		ClassWithoutName classWithoutName = ClassWithoutName.GetInstance();
+		Text[] texts = GetComponentsInChildren<Text>();
+
+		foreach (var text in texts)
+		{
+		    if (text.name == "Days")
+		    {
+				text.text = classWithoutName.GetDays().ToString();
+		    }
+		    else if (text.name == "Survivors")
+		    {
+				text.text = classWithoutName.AccessVillage().GetPlayers().Count.ToString();
+		    }
+            else if (text.name == "Defence")
+            {
+				text.text = classWithoutName.AccessVillage().GetDefence().ToString();
+            }
+		    else
+		    {
+				// A Text named "Wood" shows the resource "wood".
+				text.text = classWithoutName.AccessVillage().GetRessource(text.name.ToLower()).ToString();
+		    }
+		}
+	}
+}
