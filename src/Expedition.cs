@@ -54,7 +54,7 @@ public class Expedition : IResetable, IComparable
 		uint strength = 0;
 		foreach(Human member in members)
 		{
-			strength = strength + member.GetCapacity("fighthing");
+			strength = strength + member.GetCapacity("fight");
 		}
 		return strength;
 	}
@@ -81,7 +81,12 @@ public class Expedition : IResetable, IComparable
 		uint dy = (uint)Math.Abs(target.y - position.y);
 		if (dx == 0 && dy == 0)
 		{
-			// On arrival the same call starts the trip home, so toMove is decremented twice.
+			// On arrival the same call starts the trip home, so toMove is decremented twice. Back
+			// at the house, an expedition sent to the house itself stops there.
+			if (reached)
+			{
+				return;
+			}
 			reached = true;
 			Avance();
 		}

@@ -1,4 +1,3 @@
-using Action;
 using System.Collections.Generic;
 
 /// <summary>

@@ -29,7 +29,7 @@ public class Workshop
     {
 		if(site.IsIntact())
         {
-			foreach(String name in this.ressources.Keys) {
+			foreach(String name in new List<String>(this.ressources.Keys)) {
 				// Resources are unsigned, so a cost larger than the stock wraps round instead of
 				// going negative. Call CanMake first.
 				this.ressources[name] -= site.GetRequire(name);

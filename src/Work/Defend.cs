@@ -8,7 +8,7 @@ namespace Work {
 		public void Execute(Village village, Human player)
         {
 			// Lasts only until the village is reset.
-			village.AddToTemporaryDefence(player.GetCapacity("fighting"));
+			village.AddToTemporaryDefence(player.GetCapacity("fight"));
 		}
 	}
 }
