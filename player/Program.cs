@@ -40,7 +40,7 @@ public static class Program
         while (!Engine.Quitting && !commands.IsCompleted)
         {
             string command;
-            if (!commands.TryTake(out command, (int)(FRAME_SECONDS * 1000)))
+            if (!commands.TryTake(out command))
             {
                 Frame();
             }
@@ -220,7 +220,7 @@ public static class Program
     /// What a person would see: every active object in scene order, indented by depth, with what it
     /// shows; while the map is shown, the camera's position and the map, row y=24 at the top.
     /// </summary>
-    public static void PrintScreen()
+    private static void PrintScreen()
     {
         StringBuilder screen = new StringBuilder("== screen ==\n");
         HashSet<Vector3> markers = new HashSet<Vector3>();

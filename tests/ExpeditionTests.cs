@@ -76,6 +76,15 @@ public class ExpeditionTests
     }
 
     [Fact]
+    public void AnExpeditionSentToTheHouseIsBackAtItsFirstStep()
+    {
+        Send(12, 12);
+
+        game.CycleAction();
+        Assert.DoesNotContain(Engine.Roots, root => root.name == Scenes.MarkerName);
+    }
+
+    [Fact]
     public void TheAttackWaitsUntilNoExpeditionHasMovesLeft()
     {
         uint days = game.GetDays();
