@@ -103,13 +103,13 @@ public static class Program
                 case "hold":
                     int button = int.Parse(words[1]);
                     Input.mouseButtons[button] = true;
-                    Run(Seconds(words[2]));
+                    Run(Number(words[2]));
                     Input.mouseButtons[button] = false;
                     return true;
                 case "drag":
                     Input.mouseButtons[1] = true;
-                    Input.axes["Mouse X"] = Seconds(words[1]);
-                    Input.axes["Mouse Y"] = Seconds(words[2]);
+                    Input.axes["Mouse X"] = Number(words[1]);
+                    Input.axes["Mouse Y"] = Number(words[2]);
                     Frame();
                     Input.mouseButtons[1] = false;
                     Input.axes.Clear();
@@ -117,7 +117,7 @@ public static class Program
                 case "key":
                     KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
                     Input.keys.Add(key);
-                    Run(Seconds(words[2]));
+                    Run(Number(words[2]));
                     Input.keys.Remove(key);
                     return true;
                 case "slide":
@@ -125,11 +125,11 @@ public static class Program
                     Slider slider = sliderObject == null ? null : sliderObject.GetComponent<Slider>();
                     if (slider != null)
                     {
-                        slider.value = Seconds(words[2]);
+                        slider.value = Number(words[2]);
                     }
                     return Known(slider, words[1]);
                 case "wait":
-                    Run(Seconds(words[1]));
+                    Run(Number(words[1]));
                     return true;
                 default:
                     return Call(words[0]);
@@ -142,7 +142,7 @@ public static class Program
         }
     }
 
-    private static float Seconds(string word)
+    private static float Number(string word)
     {
         return float.Parse(word, CultureInfo.InvariantCulture);
     }
@@ -235,8 +235,7 @@ public static class Program
         Map map = Map.GetInstance();
         if (map != null && map.gameObject.activeInHierarchy && map.IsActive())
         {
-            Vector3 camera = Camera.main.transform.position;
-            screen.Append("camera (" + camera.x.ToString("0.##", CultureInfo.InvariantCulture) + ", " + camera.y.ToString("0.##", CultureInfo.InvariantCulture) + ")\n");
+            screen.Append("camera " + Point(Camera.main.transform.position) + "\n");
             for (int y = (int)Map.getSizeCarte() - 1; y >= 0; y--)
             {
                 for (int x = 0; x < Map.getSizeCarte(); x++)
@@ -256,36 +255,44 @@ public static class Program
             return;
         }
         List<string> shown = new List<string>();
+        Text text = gameObject.GetComponent<Text>();
+        Slider slider = gameObject.GetComponent<Slider>();
+        Scrollbar scrollbar = gameObject.GetComponent<Scrollbar>();
+        Animator animator = gameObject.GetComponent<Animator>();
         if (gameObject.GetComponent<Button>() != null && gameObject.transform.localScale.x == 0f)
         {
             shown.Add("hidden");
         }
-        if (gameObject.GetComponent<Text>() != null && gameObject.GetComponent<Text>().text != "")
+        if (text != null && text.text != "")
         {
-            shown.Add(gameObject.GetComponent<Text>().text.Replace("\n", " / ").TrimEnd(' ', '/'));
+            shown.Add(text.text.Replace("\n", " / ").TrimEnd(' ', '/'));
         }
-        if (gameObject.GetComponent<Slider>() != null)
+        if (slider != null)
         {
-            shown.Add("value " + gameObject.GetComponent<Slider>().value.ToString(CultureInfo.InvariantCulture));
+            shown.Add("value " + slider.value.ToString(CultureInfo.InvariantCulture));
         }
-        if (gameObject.GetComponent<Scrollbar>() != null)
+        if (scrollbar != null)
         {
-            shown.Add("size " + gameObject.GetComponent<Scrollbar>().size.ToString("0.##", CultureInfo.InvariantCulture));
+            shown.Add("size " + scrollbar.size.ToString("0.##", CultureInfo.InvariantCulture));
         }
         if (gameObject.GetComponent<Rigidbody2D>() != null)
         {
-            Vector3 position = gameObject.transform.position;
-            shown.Add("at (" + position.x.ToString("0.##", CultureInfo.InvariantCulture) + ", " + position.y.ToString("0.##", CultureInfo.InvariantCulture) + ")");
+            shown.Add("at " + Point(gameObject.transform.position));
         }
-        if (gameObject.GetComponent<Animator>() != null && gameObject.GetComponent<Animator>().triggers.Count > 0)
+        if (animator != null && animator.triggers.Count > 0)
         {
-            shown.Add("triggers " + string.Join(" ", gameObject.GetComponent<Animator>().triggers));
+            shown.Add("triggers " + string.Join(" ", animator.triggers));
         }
         screen.Append(new string(' ', depth * 2) + gameObject.name + (shown.Count > 0 ? ": " + string.Join(", ", shown) : "") + "\n");
         for (int index = 0; index < gameObject.transform.childCount; index++)
         {
             List(screen, gameObject.transform.GetChild(index).gameObject, depth + 1);
         }
+    }
+
+    private static string Point(Vector3 point)
+    {
+        return "(" + point.x.ToString("0.##", CultureInfo.InvariantCulture) + ", " + point.y.ToString("0.##", CultureInfo.InvariantCulture) + ")";
     }
 
     /// <summary>

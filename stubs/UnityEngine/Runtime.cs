@@ -150,8 +150,17 @@ namespace UnityEngine
             List<Rigidbody2D> bodies = new List<Rigidbody2D>();
             foreach (GameObject root in roots.ToArray())
             {
-                behaviours.AddRange(root.GetComponentsInChildren<MonoBehaviour>());
-                bodies.AddRange(root.GetComponentsInChildren<Rigidbody2D>());
+                foreach (Component component in root.GetComponentsInChildren<Component>())
+                {
+                    if (component is MonoBehaviour)
+                    {
+                        behaviours.Add((MonoBehaviour)component);
+                    }
+                    else if (component is Rigidbody2D)
+                    {
+                        bodies.Add((Rigidbody2D)component);
+                    }
+                }
             }
             foreach (MonoBehaviour behaviour in behaviours)
             {
