@@ -81,8 +81,8 @@ public class Expedition : IResetable, IComparable
 		uint dy = (uint)Math.Abs(target.y - position.y);
 		if (dx == 0 && dy == 0)
 		{
-			// On arrival the same call starts the trip home, so toMove is decremented twice. Back
-			// at the house, an expedition sent to the house itself stops there.
+			// On arrival the same call starts the trip home, so toMove is decremented twice, down to
+			// zero at most. Back at the house, an expedition sent to the house itself stops there.
 			if (reached)
 			{
 				return;
@@ -111,7 +111,10 @@ public class Expedition : IResetable, IComparable
 		{
 			MoveTo(ClassWithoutName.GetInstance().AccessMap().positionMaison);
 		}
-		toMove -= 1;
+		if (toMove > 0)
+		{
+			toMove -= 1;
+		}
 		
 	}
 

@@ -50,10 +50,14 @@ public class Village : Workshop, IResetable
 	/// <summary>
 	/// Charges the cost only while the site is still intact, then adds the work. This order
 	/// matters: adding work first would clear the intact flag, and the cost would never be charged.
-	/// The effect applies once the points reach zero.
+	/// The effect applies once, when the points reach zero; a finished site takes no more work.
 	/// </summary>
 	public void MakeSite(Site.ASite site, uint points)
     {
+		if(site.IsFinished())
+        {
+			return;
+		}
 		this.MakeSite(site);
 		site.AvanceBuild(points);
 		if(site.IsFinished())

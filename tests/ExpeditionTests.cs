@@ -101,4 +101,20 @@ public class ExpeditionTests
         Assert.Equal(days + 1, game.GetDays());
         Assert.Contains(Engine.Roots, root => root.name == Scenes.MarkerName);
     }
+
+    [Fact]
+    public void AnExpeditionThatReachesItsTargetWithItsLastMoveStopsForTheDay()
+    {
+        uint days = game.GetDays();
+        Expedition expedition = Send(12, 3);
+
+        for (int step = 1; step <= 10; step++)
+        {
+            game.CycleAction();
+        }
+        AssertAt(expedition, 12, 4);
+        game.CycleAction();
+        AssertAt(expedition, 12, 4);
+        Assert.Equal(days + 1, game.GetDays());
+    }
 }

@@ -56,6 +56,9 @@ public class RulesTests
         Assert.True(wall.IsFinished());
         Assert.Equal(40u, village.GetDefence());
         Assert.Equal(0u, village.GetRessource("wood"));
+        // More work on a finished site adds nothing.
+        village.MakeSite(wall, 1);
+        Assert.Equal(40u, village.GetDefence());
 
         village.AddRessource("metal", 50);
         village.AddRessource("wood", 10);
