@@ -38,7 +38,7 @@ public abstract class Button : MonoBehaviour, IPointerDownHandler
     public void OnPointerDown(PointerEventData data)
     {
         // Clicks are ignored while the game reports it is waiting.
-        if (!ClassWithoutName.GetInstance().IsWaiting())
+        if (!Game.GetInstance().IsWaiting())
         {
             OnClick();
         }

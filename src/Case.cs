@@ -135,8 +135,8 @@ public class Case : MonoBehaviour, IResetable
 		{
 			// This inverts the placement done in Map.Start. With a size of 25 and 1.42 per tile,
 			// column 3 sits at x = -9.66, and (-9.66 + 1.42 + 12.5) / 1.42 gives 3.
-			reponse.position.x = (int)((transform.position.x+ClassWithoutName.GetInstance().AccessMap().sizeCase+(float)Map.getSizeCarte()/2f)/ClassWithoutName.GetInstance().AccessMap().sizeCase);
-			reponse.position.y =  (int)((transform.position.y+ClassWithoutName.GetInstance().AccessMap().sizeCase+(float)Map.getSizeCarte()/2f)/ClassWithoutName.GetInstance().AccessMap().sizeCase);
+			reponse.position.x = (int)((transform.position.x+Game.GetInstance().AccessMap().sizeCase+(float)Map.getSizeCarte()/2f)/Game.GetInstance().AccessMap().sizeCase);
+			reponse.position.y =  (int)((transform.position.y+Game.GetInstance().AccessMap().sizeCase+(float)Map.getSizeCarte()/2f)/Game.GetInstance().AccessMap().sizeCase);
 			// The selection is used once and then disarmed.
 			Buttons.SelectCase.sethasCliked(false);
 			transform.GetComponent<SpriteRenderer> ().material.color = selected;

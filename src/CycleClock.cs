@@ -23,7 +23,7 @@ public class CycleClock : MonoBehaviour
             // cycle and missed cycles are not caught up.
             stopwatch.Reset();
             stopwatch.Start();
-            ClassWithoutName.GetInstance().CycleAction();
+            Game.GetInstance().CycleAction();
         }
     }
 }

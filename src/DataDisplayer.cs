@@ -15,27 +15,27 @@ public class DataDisplayer : MonoBehaviour
 
 	public void UpdateData()
 	{
-		ClassWithoutName classWithoutName = ClassWithoutName.GetInstance();
+		Game game = Game.GetInstance();
 		Text[] texts = GetComponentsInChildren<Text>();
 
 		foreach (var text in texts)
 		{
 		    if (text.name == "Days")
 		    {
-				text.text = classWithoutName.GetDays().ToString();
+				text.text = game.GetDays().ToString();
 		    }
 		    else if (text.name == "Survivors")
 		    {
-				text.text = classWithoutName.AccessVillage().GetPlayers().Count.ToString();
+				text.text = game.AccessVillage().GetPlayers().Count.ToString();
 		    }
             else if (text.name == "Defence")
             {
-				text.text = classWithoutName.AccessVillage().GetDefence().ToString();
+				text.text = game.AccessVillage().GetDefence().ToString();
             }
 		    else
 		    {
 				// A Text named "Wood" shows the resource "wood".
-				text.text = classWithoutName.AccessVillage().GetRessource(text.name.ToLower()).ToString();
+				text.text = game.AccessVillage().GetRessource(text.name.ToLower()).ToString();
 		    }
 		}
 	}

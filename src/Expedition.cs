@@ -19,7 +19,7 @@ public class Expedition : IResetable, IComparable
 	public Expedition(Vector2 target)
 	{
 		members = new List<Human>();
-		position = new Vector2(ClassWithoutName.GetInstance().AccessMap().positionMaison.x,ClassWithoutName.GetInstance().AccessMap().positionMaison.y);
+		position = new Vector2(Game.GetInstance().AccessMap().positionMaison.x,Game.GetInstance().AccessMap().positionMaison.y);
 		this.target =  target;
 		reached = false;
 		// Ids come from one counter shared by all expeditions, giving the creation order CompareTo
@@ -109,7 +109,7 @@ public class Expedition : IResetable, IComparable
 		}
 		else
 		{
-			MoveTo(ClassWithoutName.GetInstance().AccessMap().positionMaison);
+			MoveTo(Game.GetInstance().AccessMap().positionMaison);
 		}
 		if (toMove > 0)
 		{

@@ -43,10 +43,10 @@ public class ExpeditionTracer : MonoBehaviour
         {
             // The expedition position is truncated to a tile index and must lie inside the 25 by
             // 25 grid.
-            Vector3 pos = ClassWithoutName.GetInstance().AccessMap().carte[(int)exps.GetPosition().x, (int)exps.GetPosition().y].transform.position;
+            Vector3 pos = Game.GetInstance().AccessMap().carte[(int)exps.GetPosition().x, (int)exps.GetPosition().y].transform.position;
             points[exps].transform.position = new Vector3(pos.x, pos.y, 0);
             // Markers are hidden together with the map.
-            points[exps].renderer.enabled = ClassWithoutName.GetInstance().AccessMap().IsActive();
+            points[exps].renderer.enabled = Game.GetInstance().AccessMap().IsActive();
         }
     }
 }

@@ -6,7 +6,7 @@ public class jump : MonoBehaviour
 
 	void Start() {
 		// Runs one cycle of the shared instance when this object starts.
-		ClassWithoutName object1 = ClassWithoutName.GetInstance();
+		Game object1 = Game.GetInstance();
 		object1.ExecuteCycle();
 	}
 

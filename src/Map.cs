@@ -60,7 +60,7 @@ public class Map : MonoBehaviour, IResetable
 
 	void Start()
 	{
-	   ClassWithoutName.GetInstance().SetMap(this);
+	   Game.GetInstance().SetMap(this);
         // Unsigned division gives 12, the center tile.
         positionMaison.x = (sizeCarte/2);
         positionMaison.y =(sizeCarte/2);

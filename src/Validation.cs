@@ -25,7 +25,7 @@ public class Validation : MonoBehaviour
 	private void Update()
 	{
 		// The gauge freezes while the game waits or a popup is open.
-		if (!ClassWithoutName.GetInstance().IsWaiting() && !ClassWithoutName.GetInstance().isPopupActive())
+		if (!Game.GetInstance().IsWaiting() && !Game.GetInstance().isPopupActive())
 		{
 			if (valide >= 0.6f)
 			{
@@ -50,6 +50,6 @@ public class Validation : MonoBehaviour
 
 	private void OnValidation()
 	{
-		ClassWithoutName.GetInstance().ExecuteCycle();
+		Game.GetInstance().ExecuteCycle();
 	}
 }

@@ -9,7 +9,7 @@ public class launchPopup : MonoBehaviour
 	{
 		popup.SetActive(false);
 		// Clears the flag from the start, so map clicks are accepted while no popup is open.
-		ClassWithoutName.GetInstance().SetOver(false);
+		Game.GetInstance().SetOver(false);
 	}
 
 	// Update is called once per frame
@@ -23,13 +23,13 @@ public class launchPopup : MonoBehaviour
 	/// </summary>
 	public void activePopup()
 	{
-		ClassWithoutName.GetInstance().SetOver(true);
+		Game.GetInstance().SetOver(true);
 		popup.SetActive(true);
 	}
 
 	public void desactivePopup()
 	{
-		ClassWithoutName.GetInstance().SetOver(false);
+		Game.GetInstance().SetOver(false);
 		popup.SetActive(false);
 	}
 }

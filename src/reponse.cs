@@ -21,9 +21,9 @@ public class reponse : MonoBehaviour
 	 		expedition.AddMember(new Human("yolo"));
 		}
 		
-		ClassWithoutName.GetInstance().AddExpedition(expedition);
+		Game.GetInstance().AddExpedition(expedition);
 		// The position is cut to whole numbers to index the map.
-		ClassWithoutName.GetInstance().AccessMap().carte[(int)position.x, (int)position.y].Reset();
+		Game.GetInstance().AccessMap().carte[(int)position.x, (int)position.y].Reset();
 		UnityEngine.Object.FindObjectOfType<launchPopup>().desactivePopup();
 	}
 
@@ -32,7 +32,7 @@ public class reponse : MonoBehaviour
 	/// </summary>
 	public void no()
 	{
-		ClassWithoutName.GetInstance().AccessMap().carte[(int)position.x, (int)position.y].Reset();
+		Game.GetInstance().AccessMap().carte[(int)position.x, (int)position.y].Reset();
 		UnityEngine.Object.FindObjectOfType<launchPopup>().desactivePopup();
 	}
 

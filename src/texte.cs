@@ -13,7 +13,7 @@ public class texte : MonoBehaviour
 	/// </summary>
 	public void updatespecial()
 	{
-		uint nbJours = ClassWithoutName.GetInstance().GetDays();
+		uint nbJours = Game.GetInstance().GetDays();
 		string message = "Vous avez survecu " + nbJours + " jours";
 		this.gameObject.GetComponent<UnityEngine.UI.Text>().text = message;
 	}

@@ -17,7 +17,7 @@ public class troopSlider : MonoBehaviour
 	void Start()
 	{
 		// The most troops that can be chosen is the whole village population.
-		slide.maxValue = ClassWithoutName.GetInstance().AccessVillage().GetPlayers().Count;
+		slide.maxValue = Game.GetInstance().AccessVillage().GetPlayers().Count;
 	}
 
 	// Update is called once per frame

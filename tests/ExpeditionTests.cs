@@ -8,18 +8,18 @@ using Xunit;
 /// </summary>
 public class ExpeditionTests
 {
-    private readonly ClassWithoutName game;
+    private readonly Game game;
     private readonly Map map;
 
     public ExpeditionTests()
     {
         // The game lives as long as the process: each test starts a new one.
-        typeof(ClassWithoutName).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(Game).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Engine.BuildLevel = Scenes.Build;
         Application.LoadLevel(1);
         Engine.Frame();
         Engine.Frame();
-        game = ClassWithoutName.GetInstance();
+        game = Game.GetInstance();
         // The first day, which the player's Start began.
         game.CycleAction();
         map = game.AccessMap();

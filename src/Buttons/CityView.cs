@@ -26,7 +26,7 @@ namespace Buttons
 
 			// Switch the buttons first, then hide the map and bring the village back.
 			list.CityMode();
-			ClassWithoutName.GetInstance().AccessMap().Hide();
+			Game.GetInstance().AccessMap().Hide();
 
             villagee.SetActive(true);
 			troops.gameObject.SetActive(false);

@@ -25,10 +25,10 @@ namespace Buttons
 		public override void OnClick()
 		{            
 			// Once the game is over the map cannot be opened.
-			if (!ClassWithoutName.GetInstance().getOver()) {
+			if (!Game.GetInstance().getOver()) {
 				ActionsList list = GetComponentInParent<ActionsList>();
 				list.MapMode();
-				ClassWithoutName.GetInstance().AccessMap().Show();
+				Game.GetInstance().AccessMap().Show();
                 villagee.SetActive(false);
 				menu.SetActive(false);
 			}

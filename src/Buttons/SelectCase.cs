@@ -27,7 +27,7 @@ namespace Buttons
 		public override void OnClick()
 		{
 			// Clicks after the game is over do not arm tile selection.
-			if (!ClassWithoutName.GetInstance().getOver ()) {
+			if (!Game.GetInstance().getOver ()) {
 				hasCliked = true;
 			}
 

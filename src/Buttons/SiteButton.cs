@@ -12,7 +12,7 @@ namespace Buttons
 	    public SiteButton(string site) : base(true)
 	    {
             // The site is looked up once, by name, when the button is built.
-            this.site = ClassWithoutName.GetInstance().AccessVillage().GetSiteByName(site);
+            this.site = Game.GetInstance().AccessVillage().GetSiteByName(site);
 	    }
 
 		public override void OnClick()
@@ -20,10 +20,10 @@ namespace Buttons
 			string reason;
 			// CanMake returns null when the site can be built, otherwise the text explaining why
 			// not, which is shown as it is.
-			if ((reason = ClassWithoutName.GetInstance().AccessVillage().CanMake(site)) == null)
+			if ((reason = Game.GetInstance().AccessVillage().CanMake(site)) == null)
             {
                 // On construit le site.
-                ClassWithoutName.GetInstance().AccessVillage().MakeSite(this.site, this.site.GetDuration());
+                Game.GetInstance().AccessVillage().MakeSite(this.site, this.site.GetDuration());
                 this.texte.text = "You successfully created a " + this.site.GetName() + " !";
                 // Refresh the counters so the spent resources show at once.
                 FindObjectOfType<DataDisplayer>().UpdateData();

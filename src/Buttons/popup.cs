@@ -37,7 +37,7 @@ namespace Buttons
 		public override void OnClick()
 		{
 			// Clicks are ignored while a popup is open.
-			if (!ClassWithoutName.GetInstance().getOver())
+			if (!Game.GetInstance().getOver())
 			{
 				hasCliked = true;
 			}

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class ClassWithoutName
+public partial class Game
 {
     /// <summary>
     /// Moves each expedition that still has moves this day by one step, explores the tile it steps

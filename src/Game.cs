@@ -2,10 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 
 
-public partial class ClassWithoutName
+public partial class Game
 {
 	private const uint FIRST_ATTACK_POWER = 10;
-	private static ClassWithoutName instance;
+	private static Game instance;
 
 	private Map map;
 	private List<Expedition> expeditions;
@@ -17,7 +17,7 @@ public partial class ClassWithoutName
 	private bool over;
 	private bool popupActif;
 	
-	private ClassWithoutName()
+	private Game()
 	{
 		map = Map.GetInstance();
 		expeditions = new List<Expedition>();
@@ -33,11 +33,11 @@ public partial class ClassWithoutName
 	/// <summary>
 	/// Created on first call and shared afterwards, since the constructor is private.
 	/// </summary>
-	public static ClassWithoutName GetInstance ()
+	public static Game GetInstance ()
 	{
 		if (instance == null) 
 		{
-			instance = new ClassWithoutName();
+			instance = new Game();
 		}
 		
 		return instance;
