@@ -36,7 +36,7 @@ public class Case : MonoBehaviour, IResetable
 
 
         // Keep the original tint so the tile can return to it once seen.
-        startColor = new Color(this.GetComponent<SpriteRenderer>().material.color.r, this.GetComponent<SpriteRenderer>().material.color.g, this.GetComponent<SpriteRenderer>().material.color.b, this.GetComponent<SpriteRenderer>().material.color.a);
+        startColor = this.GetComponent<SpriteRenderer>().material.color;
 
 		// An unseen tile shows UnvisistedColor. A seen tile gets its own color back and the icon
 		// of its first child.
@@ -135,8 +135,8 @@ public class Case : MonoBehaviour, IResetable
 		{
 			// This inverts the placement done in Map.Start. With a size of 25 and 1.42 per tile,
 			// column 3 sits at x = -9.66, and (-9.66 + 1.42 + 12.5) / 1.42 gives 3.
-			reponse.position.x = (int)((transform.position.x+Game.GetInstance().AccessMap().sizeCase+(float)Map.getSizeCarte()/2f)/Game.GetInstance().AccessMap().sizeCase);
-			reponse.position.y =  (int)((transform.position.y+Game.GetInstance().AccessMap().sizeCase+(float)Map.getSizeCarte()/2f)/Game.GetInstance().AccessMap().sizeCase);
+			reponse.position.x = (int)((transform.position.x+Game.GetInstance().AccessMap().sizeCase+Map.getSizeCarte()/2f)/Game.GetInstance().AccessMap().sizeCase);
+			reponse.position.y =  (int)((transform.position.y+Game.GetInstance().AccessMap().sizeCase+Map.getSizeCarte()/2f)/Game.GetInstance().AccessMap().sizeCase);
 			// The selection is used once and then disarmed.
 			Buttons.SelectCase.sethasCliked(false);
 			transform.GetComponent<SpriteRenderer> ().material.color = selected;

@@ -19,7 +19,7 @@ public class Expedition : IResetable, IComparable
 	public Expedition(Vector2 target)
 	{
 		members = new List<Human>();
-		position = new Vector2(Game.GetInstance().AccessMap().positionMaison.x,Game.GetInstance().AccessMap().positionMaison.y);
+		position = Game.GetInstance().AccessMap().positionMaison;
 		this.target =  target;
 		reached = false;
 		// Ids come from one counter shared by all expeditions, giving the creation order CompareTo

@@ -6,8 +6,7 @@ public class jump : MonoBehaviour
 
 	void Start() {
 		// Runs one cycle of the shared instance when this object starts.
-		Game object1 = Game.GetInstance();
-		object1.ExecuteCycle();
+		Game.GetInstance().ExecuteCycle();
 	}
 
 	// Update is called once per frame

@@ -73,15 +73,15 @@ public class Map : MonoBehaviour, IResetable
 				GameObject g = Instantiate(CASE,new Vector3(-((float)sizeCarte/2+sizeCase) + i*sizeCase, -((float)sizeCarte/2+sizeCase) + j*sizeCase, 0), new Quaternion()) as GameObject;
 				carte[i,j] = g.GetComponent<Case>();
 				carte[i,j].map = this;
-				g.GetComponent<Case>().alea();
+				carte[i,j].alea();
 	            if (i == positionMaison.x && j == positionMaison.y) {
-	                carte[i,j].GetComponent<Case>().visisted = true;
-	                carte[i,j].GetComponent<Case>().vue = true;
-	                carte[i,j].GetComponent<Case>().ruine = null;
-	                carte[i,j].GetComponent<Case>().zombies = 0;
+	                carte[i,j].visisted = true;
+	                carte[i,j].vue = true;
+	                carte[i,j].ruine = null;
+	                carte[i,j].zombies = 0;
 	                // The house sprite is read from the tile diagonally before the center, so the
 	                // center can never be at index 0.
-	                carte[i,j].GetComponent<Case>().transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = carte[i-1,j-1].GetComponent<Case>().maison;
+	                carte[i,j].transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = carte[i-1,j-1].maison;
 	            }
 			}
 		}

@@ -81,11 +81,9 @@ public class Workshop
 	public Site.ASite GetSiteByName(String name)
     {
         Site.ASite site = null;
-		Site.ASite iteratedSite;
         foreach (Site.ASite item in this.sites) {
-			iteratedSite = item;
-			if(iteratedSite.GetName() == name)
-				site = iteratedSite;
+			if(item.GetName() == name)
+				site = item;
 		}
 		return site;
 	}

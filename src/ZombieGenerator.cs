@@ -16,6 +16,6 @@ public class ZombieGenerator
 	public uint IncreaseAttackPower(uint attackPower)
     {
 		attackPower += ((uint) (attackPower * this.random.NextDouble()));
-		return (uint) attackPower;
+		return attackPower;
 	}
 }

@@ -29,7 +29,7 @@ namespace Buttons
 			Game.GetInstance().AccessMap().Hide();
 
             villagee.SetActive(true);
-			troops.gameObject.SetActive(false);
+			troops.SetActive(false);
 		}
 	}
 }

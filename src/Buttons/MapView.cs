@@ -18,7 +18,7 @@ namespace Buttons
         void Start() 
         {
 			// The troops object starts hidden until the map has been left once through CityView.
-			troops.gameObject.SetActive(false);
+			troops.SetActive(false);
             villagee = FindObjectOfType<villageRender>().gameObject;
         }
 

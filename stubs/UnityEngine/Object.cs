@@ -78,11 +78,6 @@ namespace UnityEngine
         {
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public Renderer renderer
         {
             get { return GetComponent<Renderer>(); }
