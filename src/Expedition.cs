@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class Expedition : IResetable, IComparable
 {
-	static int sid;
+	static int nextId;
 	
 	private List<Human> members;
 	private Vector2 position;
@@ -24,8 +24,8 @@ public class Expedition : IResetable, IComparable
 		reached = false;
 		// Ids come from one counter shared by all expeditions, giving the creation order CompareTo
 		// relies on.
-		id = sid;
-		sid++;
+		id = nextId;
+		nextId++;
 		GameObject.FindObjectOfType<ExpeditionTracer>().CreateExpedition(this); // Creation de l'expedition graphique
 	}
 

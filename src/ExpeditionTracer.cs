@@ -39,14 +39,14 @@ public class ExpeditionTracer : MonoBehaviour
 
     public void Update()
     {
-        foreach (var exps in points.Keys)
+        foreach (var expedition in points.Keys)
         {
             // The expedition position is truncated to a tile index and must lie inside the 25 by
             // 25 grid.
-            Vector3 pos = Game.GetInstance().AccessMap().carte[(int)exps.GetPosition().x, (int)exps.GetPosition().y].transform.position;
-            points[exps].transform.position = new Vector3(pos.x, pos.y, 0);
+            Vector3 pos = Game.GetInstance().AccessMap().carte[(int)expedition.GetPosition().x, (int)expedition.GetPosition().y].transform.position;
+            points[expedition].transform.position = new Vector3(pos.x, pos.y, 0);
             // Markers are hidden together with the map.
-            points[exps].renderer.enabled = Game.GetInstance().AccessMap().IsActive();
+            points[expedition].renderer.enabled = Game.GetInstance().AccessMap().IsActive();
         }
     }
 }

@@ -117,10 +117,10 @@ public class Map : MonoBehaviour, IResetable
 			tooltip.SetActive(false);
 			information = false;
 			Actual = null;
-			Vector3 a = Camera.main.transform.position;
-			a.x -= Input.GetAxis("Mouse X") * Time.deltaTime * 25;
-			a.y -= Input.GetAxis("Mouse Y") * Time.deltaTime * 25;
-			Camera.main.transform.position = a;
+			Vector3 cameraPosition = Camera.main.transform.position;
+			cameraPosition.x -= Input.GetAxis("Mouse X") * Time.deltaTime * 25;
+			cameraPosition.y -= Input.GetAxis("Mouse Y") * Time.deltaTime * 25;
+			Camera.main.transform.position = cameraPosition;
 		} 
 	}
 

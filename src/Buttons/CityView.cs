@@ -5,7 +5,7 @@ namespace Buttons
 	public class CityView : Button
 	{
         public GameObject troops;
-        private GameObject villagee;
+        private GameObject village;
 
         /// <summary>
         /// Built with false, so it is visible only in map mode, where it leads back to the village.
@@ -16,7 +16,7 @@ namespace Buttons
 
         void Start() 
         {
-            villagee = FindObjectOfType<villageRender>().gameObject;
+            village = FindObjectOfType<villageRender>().gameObject;
         }
 
 		public override void OnClick()
@@ -28,7 +28,7 @@ namespace Buttons
 			list.CityMode();
 			Game.GetInstance().AccessMap().Hide();
 
-            villagee.SetActive(true);
+            village.SetActive(true);
 			troops.SetActive(false);
 		}
 	}

@@ -6,7 +6,7 @@ namespace Buttons
 	{
         public GameObject menu;
         public GameObject troops;
-        private GameObject villagee;
+        private GameObject village;
 
         /// <summary>
         /// Built with true, so it is visible only in the village.
@@ -19,7 +19,7 @@ namespace Buttons
         {
 			// The troops object starts hidden until the map has been left once through CityView.
 			troops.SetActive(false);
-            villagee = FindObjectOfType<villageRender>().gameObject;
+            village = FindObjectOfType<villageRender>().gameObject;
         }
 
 		public override void OnClick()
@@ -29,7 +29,7 @@ namespace Buttons
 				ActionsList list = GetComponentInParent<ActionsList>();
 				list.MapMode();
 				Game.GetInstance().AccessMap().Show();
-                villagee.SetActive(false);
+                village.SetActive(false);
 				menu.SetActive(false);
 			}
 		}
